@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class UpDown : MonoBehaviour {
+
+	private float angle = 0;
+	private float y;
+	private float maxUpAndDown = 0.02f;
+	private float speed = 200;
+	private float toDegrees = Mathf.PI / 180;
+	
+	// Update is called once per frame
+	void Update () {
+		// Angle advances at 200 degrees per second and is kept below about 360 so the float stays
+		// small.
+		angle += speed * Time.deltaTime;
+		if (angle > 360){
+			angle -= 360; 
+		}
+		
+		y = maxUpAndDown * Mathf.Sin(angle * toDegrees);
+		// The sine term is added to the current position every frame, so the object oscillates by
+		// up to 0.02 units per frame around a drifting point.
+		transform.position = new Vector3(transform.position.x, transform.position.y + y, transform.position.z);
+	}
+}
