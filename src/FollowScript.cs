@@ -122,7 +122,7 @@ public class FollowScript : MonoBehaviour
 		gameObject.transform.eulerAngles = new Vector3(0, gameObject.transform.eulerAngles.y, 0);
 		if (Vector3.Distance(target.transform.position, gameObject.transform.position) > distanceFromTarget)
 		{
-			if (!isPlayingWalk || !isPlayingRun)
+			if (!isPlayingWalk && !isPlayingRun)
 				WalkNavMesh();
 		}
 		else if ((Vector3.Distance(target.transform.position, gameObject.transform.position) <= distanceFromTarget) && !isPlayingAttack)

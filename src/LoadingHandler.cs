@@ -33,6 +33,7 @@ public class LoadingHandler : MonoBehaviour {
 	// The bar closes 0.8 × deltaTime of the remaining gap each frame. At 60 fps that is about
 	// 1.3%, so progress approaches 1 without reaching it.
 	progress = Mathf.Lerp(progress,endProgress,Time.deltaTime * 0.8f);
+	proStatus = Mathf.RoundToInt(progress * 100);
 		if(proStatus > 99)
 		{
 				ChangeScene();

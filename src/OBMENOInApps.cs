@@ -21,6 +21,7 @@ public class OBMENOInApps : MonoBehaviour
 	}
 	void Start()
 	{
+		GoogleIABManager.purchaseSucceededEvent += purchaseSucessEvent;
 	}
 	public void purchaseSucessEvent( GooglePurchase purchase) {
 		Debug.Log("Purchased successfully");

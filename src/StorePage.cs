@@ -39,6 +39,8 @@ public class StorePage : MonoBehaviour {
 	bool mgamesclicked;
 	void Start()
 	{
+		GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;
+		GoogleIABManager.queryInventoryFailedEvent += queryInventoryFailedEvent;
         
         // Arriving through a back press keeps the stored previousPage, so Back keeps walking
         // further back instead of bouncing between two pages.
@@ -112,6 +114,12 @@ public class StorePage : MonoBehaviour {
 
     void queryInventoryFailedEvent(string error)
     {
+    }
+
+    void OnDestroy()
+    {
+        GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
+        GoogleIABManager.queryInventoryFailedEvent -= queryInventoryFailedEvent;
     }
 
     void Update()

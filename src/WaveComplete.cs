@@ -126,11 +126,11 @@ public class WaveComplete : MonoBehaviour {
 				          PlayerPrefs.SetInt(GameEnums.currentWaveNoScene1, savedWaveNumber + 1 ); 
 			          }
               }
-			    // A wave number at or past the wave count resets both stored values to 0.
+			    // A wave number at or past the wave count resets both stored values to the first wave.
 			    if(waveNo >=GameStateHandler.SharedInstance.GetScene1Waves().Length)
 			      {
-				      PlayerPrefs.SetInt(GameEnums.savedWaveNumber_Scene1, 0); 
-				      PlayerPrefs.SetInt(GameEnums.currentWaveNoScene1, 0); 
+				      PlayerPrefs.SetInt(GameEnums.savedWaveNumber_Scene1, 1); 
+				      PlayerPrefs.SetInt(GameEnums.currentWaveNoScene1, 1); 
 			      }
 		    }
 		  else if(selectedScene == 2)
@@ -151,14 +151,12 @@ public class WaveComplete : MonoBehaviour {
 						if(waveNo >=savedWaveNumber)
 							{
 								PlayerPrefs.SetInt(GameEnums.savedWaveNumber_Scene2, savedWaveNumber + 1); 
-								// Worked values: waveNo 4 with saved 4 stores saved 5 and current
-								// 6.
-								PlayerPrefs.SetInt(GameEnums.currentWaveNoScene2, savedWaveNumber + 2 ); 
+								PlayerPrefs.SetInt(GameEnums.currentWaveNoScene2, savedWaveNumber + 1 ); 
 							}
 						if(waveNo >=GameStateHandler.SharedInstance.GetScene2Waves().Length)
 							{
-					        	PlayerPrefs.SetInt(GameEnums.savedWaveNumber_Scene2, 0); 
-					        	PlayerPrefs.SetInt(GameEnums.currentWaveNoScene2, 0); 
+					        	PlayerPrefs.SetInt(GameEnums.savedWaveNumber_Scene2, 1); 
+					        	PlayerPrefs.SetInt(GameEnums.currentWaveNoScene2, 1); 
 							}
 					}
                        }
@@ -167,7 +165,7 @@ public class WaveComplete : MonoBehaviour {
 		    {
             if (waveNo >= savedWaveNumber)
 				{
-					if(waveNo == GameStateHandler.SharedInstance.GetScene2Waves().Length)
+					if(waveNo == GameStateHandler.SharedInstance.GetScene3Waves().Length)
 						{
 							environmentUnlocked = true;
 							Application.LoadLevel("MenuPage");
@@ -184,8 +182,8 @@ public class WaveComplete : MonoBehaviour {
 								}
 							if(waveNo >=GameStateHandler.SharedInstance.GetScene3Waves().Length)
 							  {
-					            PlayerPrefs.SetInt(GameEnums.savedWaveNumber_Scene3, 0); 
-					            PlayerPrefs.SetInt(GameEnums.currentWaveNoScene3, 0); 
+					            PlayerPrefs.SetInt(GameEnums.savedWaveNumber_Scene3, 1); 
+					            PlayerPrefs.SetInt(GameEnums.currentWaveNoScene3, 1); 
 							  }
 						}
 				}

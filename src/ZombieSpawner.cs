@@ -73,14 +73,14 @@ public class ZombieSpawner : MonoBehaviour {
 		}
 		else if(Application.loadedLevelName == "LevelDesert")
 		{
-		  currentWave = PlayerPrefs.GetInt(GameEnums.currentWaveNoScene2);
+		  currentWave = PlayerPrefs.GetInt(GameEnums.currentWaveNoScene3);
 		  indexForSpecialZombies = GameStateHandler.SharedInstance.GetCurrentWaveNo();
             maxSpecialZombies = GameStateHandler.SharedInstance.GetScene3SpecialZombieWaves()[currentWave-1];
             maxNormalZombies = GameStateHandler.SharedInstance.GetScene3Waves()[currentWave-1];
 		}
 		else if(Application.loadedLevelName == "LevelStadium")
 		{
-		  currentWave = PlayerPrefs.GetInt(GameEnums.currentWaveNoScene3);
+		  currentWave = PlayerPrefs.GetInt(GameEnums.currentWaveNoScene2);
           indexForSpecialZombies = GameStateHandler.SharedInstance.GetCurrentWaveNo();
           maxSpecialZombies = GameStateHandler.SharedInstance.GetScene2SpecialZombieWaves()[currentWave-1];
           maxNormalZombies = GameStateHandler.SharedInstance.GetScene2Waves()[currentWave-1];
@@ -182,9 +182,7 @@ if( Time.time - timeTrack_NormalZombies > delayToSpawn_NormalZombies && maxNorma
 	/// </summary>
 	private void GenerateSpecialZombie()
 	{
-	    // When this test fails nothing spawns and the count stays, but Update still resets the
-	    // special timer, so the next try waits another full delay.
-	    if ((Time.time - timeTrack_SpecialZombies) > timeTrack_SpecialZombies)
+	    if ((Time.time - timeTrack_SpecialZombies) > delayToSpawn_SpecialZombies)
         {
             GameObject go1 = Instantiate(specialZombies[Random.Range(0, specialZombies.Length)], spawnPoints[index].transform.position, Quaternion.identity) as GameObject;
 			

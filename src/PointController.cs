@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// The coin effect: each time FollowScript enables it for a kill, it pays the reward into the
+/// bank and switches itself off again for the next kill.
+/// </summary>
+public class PointController : MonoBehaviour {
+
+	public int reward;
+
+	void OnEnable () {
+		int bank = PlayerPrefs.GetInt(GameEnums.moneyInTheBank) + reward;
+		PlayerPrefs.SetInt(GameEnums.moneyInTheBank, bank);
+		if(GameStateHandler.SharedInstance)
+			GameStateHandler.SharedInstance.moneyInTheBank = bank;
+		// Paid once: FollowScript sets the reward again before the next kill.
+		reward = 0;
+		gameObject.SetActive(false);
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class mute {
+	// True while PausePage has the sound switched off.
+	public static bool mute1;
+}

@@ -1,0 +1,27 @@
+using Xunit;
+
+public class TitleTests
+{
+	[Fact]
+	public void NewGameWritesTheFirstRunSaveAndOpensTheMenu()
+	{
+		Play.Start("TitlePage", "currentWaveNoScene1=3");
+		string output = Play.Run("frames 90\ntap NewGame_Btn\nframes 30\nprefs");
+		Assert.Contains("Scene MenuPage", output);
+		Assert.Contains("unlockdGuns = 2", output);
+		Assert.Contains("moneyInTheBank = 888888888", output);
+		Assert.Contains("currentWaveNoScene1 = 1", output);
+		Assert.Contains("isLoadGame = 0", output);
+	}
+
+	[Fact]
+	public void LoadGameKeepsTheWavesAndSetsIsLoadGame()
+	{
+		Play.Start("TitlePage", "unlockdGuns=5", "currentWaveNoScene1=3");
+		string output = Play.Run("frames 90\ntap LoadGame_Btn\nframes 30\nprefs");
+		Assert.Contains("Scene MenuPage", output);
+		Assert.Contains("isLoadGame = 1", output);
+		Assert.Contains("currentWaveNoScene1 = 3", output);
+		Assert.Contains("unlockdGuns = 5", output);
+	}
+}
