@@ -75,6 +75,8 @@ public static class Host
 			r.y = Screen.height - r.y - r.height;
 			Console.WriteLine("GUITexture " + go.name + " " + (g.texture ? g.texture.name : "(none)") + " " + r + " alpha " + g.color.a.ToString("0.##"));
 		}
+		foreach (GameObject go in Engine.objects.Where(o => o.activeInHierarchy && o.animation && o.animation.playing != null))
+			Console.WriteLine("Animation " + go.name + " " + go.animation.playing);
 		foreach (string d in GUI.drawn) Console.WriteLine(d);
 	}
 }

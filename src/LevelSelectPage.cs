@@ -346,7 +346,7 @@ public class LevelSelectPage : MonoBehaviour {
 						print (moneyInTheBank);
 					}
 					else
-						Application.LoadLevel("Store");
+						SetToActiveButton("Store", "LevelSelectPage");
 				}
 				else if(swipeControl.currentValue == 2)
 				{
@@ -360,7 +360,7 @@ public class LevelSelectPage : MonoBehaviour {
 						moneyInTheBank = PlayerPrefs.GetInt(GameEnums.moneyInTheBank);
 					}
 					else
-						Application.LoadLevel("Store");
+						SetToActiveButton("Store", "LevelSelectPage");
 				}
 			}
 			}

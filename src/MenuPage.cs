@@ -52,6 +52,7 @@ public class MenuPage : MonoBehaviour {
 		
 		// Stored so other screens can tell which scene they were opened from.
 		GameEnums.prevScreen = Application.loadedLevelName;
+		GameEnums.isBackButtonPressed = false;
 		
 		
 		// The ad-removal button is hidden below only when this is exactly "true".

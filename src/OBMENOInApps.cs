@@ -23,6 +23,10 @@ public class OBMENOInApps : MonoBehaviour
 	{
 		GoogleIABManager.purchaseSucceededEvent += purchaseSucessEvent;
 	}
+	void OnDestroy()
+	{
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucessEvent;
+	}
 	public void purchaseSucessEvent( GooglePurchase purchase) {
 		Debug.Log("Purchased successfully");
 		

@@ -144,7 +144,8 @@ if( Time.time - timeTrack_NormalZombies > delayToSpawn_NormalZombies && maxNorma
           timeTrack_NormalZombies = Time.time;
         }
 		
-		if( Time.time - timeTrack_SpecialZombies > delayToSpawn_SpecialZombies && specialZombieCount < maxSpecialZombies && !pauseInstantiatingZombies)
+		// One zombie a frame: a new one counts as alive only from its Start on the next frame.
+		else if( Time.time - timeTrack_SpecialZombies > delayToSpawn_SpecialZombies && specialZombieCount < maxSpecialZombies && !pauseInstantiatingZombies)
         {
             GenerateSpecialZombie();
             timeTrack_SpecialZombies = Time.time;
