@@ -28,26 +28,22 @@ public class FPSPlayer : MonoBehaviour {
 	void Start () {
 		health = PlayerPrefs.GetFloat(GameEnums.playerHealth, 100);
 		playerHealth = FindObjectOfType(typeof(PlayerHealth)) as PlayerHealth;
-		if(Camera.main)
-			normalFieldOfView = Camera.main.fieldOfView;
+		normalFieldOfView = Camera.main.fieldOfView;
 	}
 
 	void Update () {
-		if(!Camera.main) return;
 		// Zooming in halves the view angle.
 		Camera.main.fieldOfView = zoomed ? normalFieldOfView * 0.5f : normalFieldOfView;
 	}
 
 	public void ApplyDamage (float damage) {
 		// No damage once dead, or once the wave is won.
-		if(isDead || health <= 0 || damage <= 0) return;
-		if(GameStateHandler.SharedInstance && GameStateHandler.SharedInstance.PlayerWin) return;
+		if(isDead || GameStateHandler.SharedInstance.PlayerWin) return;
 
 		float oldHealth = health;
 		health = Mathf.Max(health - damage, 0);
 		// The bar scales its current width, so pass the share of the old health that is left.
-		if(playerHealth)
-			playerHealth.AdjustHealthBar(health / oldHealth * 100);
+		playerHealth.AdjustHealthBar(health / oldHealth * 100);
 
 		if(health <= 0)
 		{

@@ -24,12 +24,10 @@ public class FPSRigidBodyWalker : MonoBehaviour {
 	}
 
 	void Update () {
-		if((inputX == 0 && inputY == 0) || !Camera.main) return;
-
 		Transform view = Camera.main.transform;
 		Vector3 forward = new Vector3(view.forward.x, 0, view.forward.z).normalized;
 		Vector3 right = new Vector3(view.right.x, 0, view.right.z).normalized;
-		Vector3 move = forward * Mathf.Clamp(inputY, -1, 1) + right * Mathf.Clamp(inputX, -1, 1);
+		Vector3 move = forward * inputY + right * inputX;
 		transform.position = transform.position + move * speed * Time.deltaTime;
 	}
 }

@@ -26,6 +26,9 @@ public class GameStateHandler : MonoBehaviour {
 	public bool LevelFailed = false;
 
 	private WaveComplete waveComplete;
+	// The arenas, in the order of the wave tables and the wave keys.
+	private string[] arenas = { "LevelCity", "LevelStadium", "LevelDesert" };
+	private string[] waveKeys = { GameEnums.currentWaveNoScene1, GameEnums.currentWaveNoScene2, GameEnums.currentWaveNoScene3 };
 
 	static GameStateHandler _instance = null;
 	public static GameStateHandler SharedInstance
@@ -49,12 +52,11 @@ public class GameStateHandler : MonoBehaviour {
 	void Update () {
 		if(waveComplete == null || PlayerWin || LevelFailed) return;
 
+		int arena = System.Array.IndexOf(arenas, Application.loadedLevelName);
 		int wave = GetCurrentWaveNo();
-		int[] waves = GetCurrentSceneWaves();
-		int[] specialWaves = GetCurrentSceneSpecialZombieWaves();
-		if(waves == null || wave < 1 || wave > waves.Length) return;
-
-		if(noOfZombiesKilled >= waves[wave - 1] && specialZombiesKilled >= specialWaves[wave - 1])
+		int[][] waves = { scene1Waves, scene2Waves, scene3Waves };
+		int[][] specialWaves = { scene1SpecialZombieWaves, scene2SpecialZombieWaves, scene3SpecialZombieWaves };
+		if(noOfZombiesKilled >= waves[arena][wave - 1] && specialZombiesKilled >= specialWaves[arena][wave - 1])
 		{
 			PlayerWin = true;
 			waveComplete.isWaveCompleteShown = true;
@@ -90,26 +92,7 @@ public class GameStateHandler : MonoBehaviour {
 	/// The wave being played in this arena (1-based), or 0 outside the arenas.
 	/// </summary>
 	public int GetCurrentWaveNo () {
-		if(Application.loadedLevelName == "LevelCity")
-			return PlayerPrefs.GetInt(GameEnums.currentWaveNoScene1);
-		else if(Application.loadedLevelName == "LevelStadium")
-			return PlayerPrefs.GetInt(GameEnums.currentWaveNoScene2);
-		else if(Application.loadedLevelName == "LevelDesert")
-			return PlayerPrefs.GetInt(GameEnums.currentWaveNoScene3);
-		return 0;
-	}
-
-	int[] GetCurrentSceneWaves () {
-		if(Application.loadedLevelName == "LevelCity") return scene1Waves;
-		if(Application.loadedLevelName == "LevelStadium") return scene2Waves;
-		if(Application.loadedLevelName == "LevelDesert") return scene3Waves;
-		return null;
-	}
-
-	int[] GetCurrentSceneSpecialZombieWaves () {
-		if(Application.loadedLevelName == "LevelCity") return scene1SpecialZombieWaves;
-		if(Application.loadedLevelName == "LevelStadium") return scene2SpecialZombieWaves;
-		if(Application.loadedLevelName == "LevelDesert") return scene3SpecialZombieWaves;
-		return null;
+		int arena = System.Array.IndexOf(arenas, Application.loadedLevelName);
+		return arena < 0 ? 0 : PlayerPrefs.GetInt(waveKeys[arena]);
 	}
 }

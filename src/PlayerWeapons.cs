@@ -36,9 +36,8 @@ public class PlayerWeapons : MonoBehaviour {
 		}
 		else
 		{
-			int unlockedGuns = Mathf.Max(PlayerPrefs.GetInt(GameEnums.unlockdGuns), 1);
 			currentWeapon++;
-			if(currentWeapon > unlockedGuns || currentWeapon < 1)
+			if(currentWeapon > PlayerPrefs.GetInt(GameEnums.unlockdGuns))
 				currentWeapon = 1;
 		}
 		yield return null;

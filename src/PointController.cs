@@ -11,10 +11,7 @@ public class PointController : MonoBehaviour {
 	void OnEnable () {
 		int bank = PlayerPrefs.GetInt(GameEnums.moneyInTheBank) + reward;
 		PlayerPrefs.SetInt(GameEnums.moneyInTheBank, bank);
-		if(GameStateHandler.SharedInstance)
-			GameStateHandler.SharedInstance.moneyInTheBank = bank;
-		// Paid once: FollowScript sets the reward again before the next kill.
-		reward = 0;
+		GameStateHandler.SharedInstance.moneyInTheBank = bank;
 		gameObject.SetActive(false);
 	}
 }

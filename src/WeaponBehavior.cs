@@ -21,7 +21,6 @@ public class WeaponBehavior : MonoBehaviour {
 	}
 
 	void Fire () {
-		if(!Camera.main) return;
 		RaycastHit hit;
 		if(Physics.Raycast(Camera.main.transform.position, Camera.main.transform.forward, out hit, range))
 		{

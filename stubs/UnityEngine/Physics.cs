@@ -29,17 +29,14 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public float mass = 1;
 
-		public void AddForce(Vector3 force) { velocity = velocity + force / mass * Time.deltaTime; }
+		// Unit mass.
+		public void AddForce(Vector3 force) { velocity = velocity + force * Time.deltaTime; }
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public static class Physics
@@ -92,8 +89,6 @@ namespace UnityEngine
 				if (near > far || near >= best) continue;
 				best = near;
 				hitInfo.collider = c;
-				hitInfo.distance = near;
-				hitInfo.point = origin + d * near;
 			}
 			return hitInfo.collider != null;
 		}
