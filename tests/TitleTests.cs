@@ -24,4 +24,16 @@ public class TitleTests
 		Assert.Contains("currentWaveNoScene1 = 3", output);
 		Assert.Contains("unlockdGuns = 5", output);
 	}
+
+	[Fact]
+	public void ButtonsSlideInToTheirPlaceAndATappedOnePulsesBeforeItsSceneOpens()
+	{
+		Play.Start("TitlePage");
+		Assert.Contains("GUITexture NewGame_Btn NewGame_Btn (512, 1240, 256, 80)", Play.Run("frames 1\nshow"));
+		Assert.Contains("GUITexture NewGame_Btn NewGame_Btn (512, 440, 256, 80)", Play.Run("frames 89\nshow"));
+		string pressed = Play.Run("tap NewGame_Btn\nframes 10\nshow");
+		Assert.DoesNotContain("Scene MenuPage", pressed);
+		Assert.DoesNotContain("(512, 440, 256, 80)", pressed);
+		Assert.Contains("Scene MenuPage", Play.Run("frames 10"));
+	}
 }
