@@ -29,7 +29,7 @@ public static partial class Scenes
 		camera.orthographicSize = 5;
 		Model<CarRotator>("Car");
 		Model<RotateMe>("Truck");
-		Add<UpDown>("Arrow");
+		Add<SpriteRenderer>("Arrow").gameObject.AddComponent<UpDown>();
 		SpriteRenderer backdrop = Add<SpriteRenderer>("Backdrop");
 		backdrop.sprite = new Sprite { bounds = new Bounds(Vector3.zero, new Vector3(8, 4, 0)) };
 		backdrop.gameObject.AddComponent<SpriteStretch>().stretchDirection = SpriteStretch.Stretch.Both;
