@@ -75,10 +75,13 @@ public static class Host
 			r.y = Screen.height - r.y - r.height;
 			Console.WriteLine("GUITexture " + go.name + " " + (g.texture ? g.texture.name : "(none)") + " " + r + " alpha " + g.color.a.ToString("0.##"));
 		}
-		// The bodies of the 3D world: what has a collider, an animation, a rigidbody or a sprite.
-		foreach (GameObject go in Engine.objects.Where(o => o.activeInHierarchy && (o.collider || o.animation || o.rigidbody || o.GetComponent<SpriteRenderer>())))
+		// The 3D world: what has a camera, a collider, an animation, a rigidbody or a sprite.
+		foreach (GameObject go in Engine.objects.Where(o => o.activeInHierarchy && (o.GetComponent<Camera>() || o.collider || o.animation || o.rigidbody || o.GetComponent<SpriteRenderer>())))
 			Console.WriteLine("Object " + go.name + " " + go.transform.position + " yaw " + go.transform.eulerAngles.y.ToString("0.#") + " scale " + go.transform.localScale
-				+ (go.rigidbody ? " rigidbody" : "") + (go.animation && go.animation.playing != null ? " playing " + go.animation.playing : ""));
+				+ (go.GetComponent<Camera>() ? " fov " + go.GetComponent<Camera>().fieldOfView : "") + (go.rigidbody ? " rigidbody" : "")
+				+ (go.animation && go.animation.playing != null ? " playing " + go.animation.playing : ""));
+		foreach (GameObject go in Engine.objects.Where(o => o.activeInHierarchy && o.audio && o.audio.isPlaying))
+			Console.WriteLine("Sound " + go.name + " " + go.audio.clip.name);
 		foreach (string d in GUI.drawn) Console.WriteLine(d);
 	}
 }

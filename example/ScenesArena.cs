@@ -53,7 +53,9 @@ public static partial class Scenes
 		complete.Ok_Button_Guistyle = Style("ok"); complete.guiStyle1 = Style("stats"); complete.guiStyle2 = Style("wave"); complete.guiStyleMoneyInThebank = Style("bank");
 		WaveFailed failed = Add<WaveFailed>("WaveFailed");
 		failed.Bg = Tex("WaveFailed_Bg"); failed.Ok_Btn = Tex("Ok"); failed.blackBg = Tex("blackBg"); failed.Ok_Button_Guistyle = Style("ok");
-		failed.gameObject.AddComponent<AudioSource>().clip = new AudioClip("failure", 3);
+		AudioSource failure = failed.gameObject.AddComponent<AudioSource>();
+		failure.clip = new AudioClip("failure", 3);
+		failure.playOnAwake = false;
 		if (name == "LevelCity")
 		{
 			// Hidden by WaveComplete until wave 2 is won with fewer than 3 guns.

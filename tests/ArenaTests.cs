@@ -126,6 +126,7 @@ public class ArenaTests
 		Play.Run("frames 440");
 		Assert.Equal(150, bar.pixelInset.width);
 		Assert.False(Game.LevelFailed);
+		Assert.True(Camera.main.audio.isPlaying);
 		string output = Play.Run("frames 150\nshow");
 		Assert.True(Game.LevelFailed);
 		Assert.Equal(0, bar.pixelInset.width);

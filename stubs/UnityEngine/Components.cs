@@ -65,7 +65,15 @@ namespace UnityEngine
 		public AudioClip clip;
 		public bool loop;
 		public float volume = 1;
+		public bool playOnAwake = true;
 		float startedAt = -1;
+		bool awoken;
+
+		internal override void Tick()
+		{
+			if (!awoken && playOnAwake) Play();
+			awoken = true;
+		}
 
 		public void Play() { startedAt = Time.realtimeSinceStartup; }
 		public bool isPlaying { get { return enabled && clip && startedAt >= 0 && (loop || Time.realtimeSinceStartup - startedAt < clip.length); } }
