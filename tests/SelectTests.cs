@@ -21,6 +21,8 @@ public class SelectTests
 	{
 		Play.Start("LevelSelectPage", Save("TotalUnlockedEnvironments=2", "currentWaveNoScene2=2"));
 		string first = Play.Run("frames 2\nshow");
+		// A swipe that only ends on Next opens nothing; a click does.
+		Assert.DoesNotContain("Scene ", Play.Run("drag 700 300 1116 697\nframes 2"));
 		string second = Play.Run(Swipe + "\nframes 2\nshow\n" + Next + "\nprefs");
 		Assert.Contains("Label 'Wave-1' wave", first);
 		Assert.Contains("Label 'Target: 3 Zombies To Kill' text", first);

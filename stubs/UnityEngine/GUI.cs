@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: immediate-mode GUI and GUITexture. GUI.Button returns true on the
-// frame the mouse is released inside its rect (through GUI.matrix and the open groups, which also
-// clip) while GUI.enabled. What each frame drew is kept in GUI.drawn for the host to show.
+// frame the mouse is released inside its rect, when the press also began inside it (both through
+// GUI.matrix and the open groups, which also clip), while GUI.enabled. What each frame drew is kept in GUI.drawn for the host to show.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -69,8 +69,12 @@ namespace UnityEngine
 		static bool Pressed(string what, Rect r)
 		{
 			Record("Button " + what + (enabled ? "" : " (disabled)"), r);
-			if (!enabled || !Input.GetMouseButtonUp(0)) return false;
-			Vector2 p = new Vector2(Input.mousePosition.x / matrix.m00, (Screen.height - Input.mousePosition.y) / matrix.m11);
+			return enabled && Input.GetMouseButtonUp(0) && Inside(Input.mousePosition, r) && Inside(Input.mouseDownPosition, r);
+		}
+
+		static bool Inside(Vector3 mouse, Rect r)
+		{
+			Vector2 p = new Vector2(mouse.x / matrix.m00, (Screen.height - mouse.y) / matrix.m11);
 			foreach (Rect g in groups) if (!g.Contains(p)) return false;
 			return r.Contains(p);
 		}

@@ -18,6 +18,8 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static Vector3 mousePosition;
+		// Where the mouse last went down (GUI.Button needs the press inside it too).
+		internal static Vector3 mouseDownPosition;
 		public static bool multiTouchEnabled;
 		static bool held, down, up;
 		static int mouseFinger = -1;
@@ -32,7 +34,7 @@ namespace UnityEngine
 		public static Touch GetTouch(int index) { return fingers[index]; }
 
 		// Fed by the host before a frame.
-		public static void MouseDown(Vector2 position) { mousePosition = position; held = down = true; }
+		public static void MouseDown(Vector2 position) { mousePosition = mouseDownPosition = position; held = down = true; }
 		public static void MouseMove(Vector2 position) { mousePosition = position; }
 		public static void MouseUp(Vector2 position) { mousePosition = position; held = false; up = true; }
 
