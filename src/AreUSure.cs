@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -48,12 +49,18 @@ public class AreUSure : MonoBehaviour {
 			isExitButtonClicked = false;
 			isShown = false;
 			LeanTweenManager.SharedInstance.setCurrentTween(LEANTWEEN_STATES.DISABLE_ARE_YOU_SURE_SCREEN, false);
-			// The slide-in's end queued a pause 2 s on; without this it would freeze play again
-			// after the player resumes.
-			LeanTweenManager.SharedInstance.CancelInvoke("Delay");
+			StartCoroutine(CancelQueuedPause());
 			pausePage.isGamePaused = true;
 		}
 
 		GUI.EndGroup();
+	}
+
+	// The slide-in's end queues a pause 2 s on, also when No came before it ended; without this it
+	// would freeze play again after the player resumes.
+	IEnumerator CancelQueuedPause () {
+		while(!LeanTweenManager.SharedInstance.IsInvoking("Delay"))
+			yield return null;
+		LeanTweenManager.SharedInstance.CancelInvoke("Delay");
 	}
 }

@@ -164,6 +164,9 @@ public class ArenaTests
 		Play.Run("click 171 398\nframes 180");
 		Assert.Equal(1, Time.timeScale);
 		Assert.NotEqual(zombie, At("Zombie(Clone)"));
+		// No pressed while the panel still slides in: the same, and Pause works afterwards.
+		Play.Run("click 40 35\nclick 481 398\nframes 34\nclick 782 490\nframes 2\nclick 171 398\nframes 180");
+		Assert.Equal(1, Time.timeScale);
 
 		// Exit, Yes: the menu, with time running.
 		output = Play.Run("click 40 35\nclick 481 398\nframes 60\nclick 498 490");
