@@ -67,10 +67,6 @@ public static partial class Scenes
 		TopBar();
 		Gui("Bank_Bg", 0.76f, 0.89f, 300, 80);
 		new GameObject("Slider").transform.position = new Vector3(0.5f, 0.5f, 0);
-		StorePage page = Add<StorePage>("StorePage");
-		page.guiStyleTextForMoney = Style("money");
-		page.buttonSound = Sound("button");
-
 		// The product cards: 260x400 each, 300 apart, in a strip at (40, 190) of the layout; the
 		// first four show, a drag brings the others in.
 		SwipeManager cards = Add<SwipeManager>("SwipeManager");
@@ -95,6 +91,10 @@ public static partial class Scenes
 		foreach (string name in new[] { "Title", "BackBtn", "HomeBtn", "LUnlockBtn", "LUnlockBuyBtn", "MoreGameBtn", "NoAdsBtn", "NoAdsBuyBtn", "SoundBtn" })
 			Gui(name, 0.5f, -1, 0, 0);
 		Add<Store>("Store");
+		// After the board, so Store finds NoAdsBuyBtn before StorePage hides it once No Ads is bought.
+		StorePage page = Add<StorePage>("StorePage");
+		page.guiStyleTextForMoney = Style("money");
+		page.buttonSound = Sound("button");
 	}
 
 	// The menus' top bar: strip, bank bar and Back.

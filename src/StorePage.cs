@@ -94,6 +94,7 @@ public class StorePage : MonoBehaviour {
         // loads back button animation
         iTween.MoveTo(Back_Btn.gameObject, iTween.Hash("x", _back_Pos.x, "y", _back_Pos.y, "time", 0.5, "delay", 0.9, "easetype", iTween.EaseType.easeOutQuint));
 
+		NAdsBuyBtn = GameObject.Find("NoAdsBuyBtn").guiTexture;
 		checkLocks();
         onTimeclick = false;
     }

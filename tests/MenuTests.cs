@@ -128,7 +128,7 @@ public class MenuTests
 		Play.Start("MenuPage");
 		Play.Run("frames 1");
 		Play.Start("MenuPage", "moneyInTheBank=1000", "unlockdGuns=2", "TotalUnlockedEnvironments=1");
-		Play.Run(Ready + "tap Plus_Btn\nframes 30\n" + Ready + "tap Back_Btn\nframes 30\n" + Ready);
+		Assert.Contains("GUITexture NoAdsBuyBtn", Play.Run(Ready + "tap Plus_Btn\nframes 30\n" + Ready + "show\ntap Back_Btn\nframes 30\n" + Ready));
 		foreach (string sku in new[] { "coins75000", "unlockallguns", "unlockalllevels", "noads" })
 			GoogleIABManager.purchaseSucceeded(sku);
 		string output = Play.Run("prefs\ntap Settings_Btn\nframes 30\n" + Ready + "tap Back_Btn\nframes 30\n" + Ready + "show");
@@ -138,6 +138,10 @@ public class MenuTests
 		Assert.Contains("NoAds = true", output);
 		Assert.Contains("Label '76000' money", output);
 		Assert.DoesNotContain("GUITexture NoAds NoAds", output);
+		// The Store no longer offers No Ads; the rest of its board stays.
+		output = Play.Run("tap Plus_Btn\nframes 30\n" + Ready + "show");
+		Assert.DoesNotContain("GUITexture NoAdsBuyBtn", output);
+		Assert.Contains("GUITexture LUnlockBuyBtn LUnlockBuyBtn (668.2, 581, 213, 91)", output);
 	}
 
 	[Fact]
