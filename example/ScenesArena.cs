@@ -59,7 +59,7 @@ public static partial class Scenes
 		if (name == "LevelCity")
 		{
 			// Hidden by WaveComplete until wave 2 is won with fewer than 3 guns.
-			Pad("GunUpgradePage", 240, 100, 800, 600);
+			Pad("GunUpgradePage", 240, 100, 800, 600).gameObject.AddComponent<GunUpgradePage>();
 			Add<NewInGameHelp>("InGameHelp").hints = new[] { Hint("Welcome", 1), Hint("Move", 0), Hint("Zoom", 0), Hint("Shoot", 0), Hint("Reload", 0), Hint("GunChange", 0) };
 		}
 

@@ -223,11 +223,19 @@ public class ArenaTests
 	{
 		Start(1, 2, "unlockdGuns=2");
 		Win(5, 1);
-		string output = Play.Run(WonOk + "frames 1\nshow");
+		// OK soon after the panel arrived: its queued pause freezes play under the page.
+		string output = Play.Run(WonOk + "frames 150\nshow");
 		Assert.DoesNotContain("Scene ", output);
 		Assert.Contains("GUITexture GunUpgradePage", output);
 		Assert.DoesNotContain("Texture WaveComplete_Bg", output);
 		Assert.Equal(3, Pref("currentWaveNoScene1"));
+		// Tapping the page opens the upgrade screen as from a level (its Back goes to level
+		// select), with time running; the flags earlier runs left are cleared first.
+		GameEnums.prevScreen = "MenuPage";
+		GameEnums.isBackButtonPressed = GameEnums.isBackFromLevel = false;
+		Assert.Contains("Scene UpgradePage", Play.Run("tap GunUpgradePage"));
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal("LevelSelectPage", UpgradePage.previousPage);
 	}
 
 	[Fact]
