@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: immediate-mode GUI and GUITexture. GUI.Button returns true on the
 // frame the mouse is released inside its rect, when the press also began inside it (both through
-// GUI.matrix and the open groups, which also clip), while GUI.enabled. What each frame drew is kept in GUI.drawn for the host to show.
+// GUI.matrix and the open groups, which also clip), while GUI.enabled. What each frame drew is
+// kept in GUI.drawn for the host to show.
 using System.Collections.Generic;
 
 namespace UnityEngine
