@@ -215,7 +215,7 @@ public class SmoothMouseLook : MonoBehaviour
         for (int i = 0; i < Input.touchCount; ++i)
         {
           
-            if (Input.mousePosition.x > Screen.width * 0.35f || ((Input.mousePosition.x < Screen.width * 0.7f) && (Input.mousePosition.y > Screen.height * 0.45f)))
+            if (Input.GetTouch(i).position.x > Screen.width * 0.35f || ((Input.GetTouch(i).position.x < Screen.width * 0.7f) && (Input.GetTouch(i).position.y > Screen.height * 0.45f)))
             {
                
                 if (Input.GetTouch(i).phase == TouchPhase.Began)
