@@ -58,9 +58,10 @@ public class LeanTweenManager : MonoBehaviour
 	
 	public void setCurrentTween(LEANTWEEN_STATES currentTween, bool isReturn = false)
 	{
-		// Fresh rects are built on every call, so each tween starts from the rest position. Tweens
-		// still running keep moving the replaced rects, not the ones now in btnRect.
-		SetToInitialState();
+		// The rects are built on the first call, so a panel already shown keeps its place when
+		// another one slides.
+		if(btnRect == null || btnRect.Length == 0)
+			SetToInitialState();
 		switch(currentTween)
 		{
 			case LEANTWEEN_STATES.SHOW_WAVE_COMPLETE:
@@ -74,6 +75,8 @@ public class LeanTweenManager : MonoBehaviour
 				LeanTween.move(btnRect[4], new Vector2((float)(-16.8f - 3.25f), (442.27f)), 0.8f).setEase(LeanTweenType.easeOutQuart).setDelay(0.8f);
 				break;
 			case LEANTWEEN_STATES.SHOW_ARE_YOU_SURE_SCREEN:
+				// A fresh rect at rest, so a slide-out still running moves the old one.
+				btnRect[5] = new LTRect((float)298, (float)-800, 0, 0);
 				LeanTween.move(btnRect[5], new Vector2((float)(292 + 6), (float)(279f + 11f)), 0.8f).setEase(LeanTweenType.easeOutQuart).setOnComplete(PauseGame);
 				break;
 			case LEANTWEEN_STATES.DISABLE_ARE_YOU_SURE_SCREEN:
@@ -120,8 +123,6 @@ public class LeanTweenManager : MonoBehaviour
 	private void Disable()
 	{
 		
-		// This resets every rect to its rest position, so any other panel still shown is pulled
-		// back too.
 		setCurrentTween(LEANTWEEN_STATES.DISABLE_TARGET_INFO_SCREEN, false);
 	}
 	
