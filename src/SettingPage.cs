@@ -295,7 +295,7 @@ public class SettingPage : MonoBehaviour {
         PlayerPrefs.SetInt(GameEnums.savedWaveNumber_Scene2, 1);
         PlayerPrefs.SetInt(GameEnums.savedWaveNumber_Scene3, 1);
         PlayerPrefs.SetInt(GameEnums.SelectedSceneNoFromSelectLevelPage, 1);
-        PlayerPrefs.SetInt(GameEnums.moneyInTheBank, 888888888);
+        PlayerPrefs.SetInt(GameEnums.moneyInTheBank, 0);
         PlayerPrefs.SetInt(GameEnums.isLoadGame, 0);
         PlayerPrefs.SetInt(GameEnums.currentWaveNoScene1, 1);
         PlayerPrefs.SetInt(GameEnums.currentWaveNoScene2, 1);

@@ -89,7 +89,7 @@ public class TitlePage : MonoBehaviour {
             PlayerPrefs.SetInt(GameEnums.savedWaveNumber_Scene2, 1);
             PlayerPrefs.SetInt(GameEnums.savedWaveNumber_Scene3, 1);
             PlayerPrefs.SetInt(GameEnums.SelectedSceneNoFromSelectLevelPage, 1);
-            PlayerPrefs.SetInt(GameEnums.moneyInTheBank, 888888888);
+            PlayerPrefs.SetInt(GameEnums.moneyInTheBank, 0);
             PlayerPrefs.SetInt(GameEnums.isLoadGame, 0);
             PlayerPrefs.SetInt(GameEnums.currentGunActive, 1);
             PlayerPrefs.SetInt(GameEnums.TotalUnlockedEnvironments, 1);

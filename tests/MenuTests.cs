@@ -69,7 +69,7 @@ public class MenuTests
 		Play.Start("SettingPage", "moneyInTheBank=5", "unlockdGuns=7", "currentWaveNoScene2=4");
 		Assert.Contains("moneyInTheBank = 5", Play.Run(Ready + "tap Reset_Btn\nprefs"));
 		string output = Play.Run("frames 30\nprefs");
-		Assert.Contains("moneyInTheBank = 888888888", output);
+		Assert.Contains("moneyInTheBank = 0\n", output);
 		Assert.Contains("unlockdGuns = 2", output);
 		Assert.Contains("currentWaveNoScene2 = 1", output);
 		Assert.DoesNotContain("Scene ", output);

@@ -9,7 +9,7 @@ public class TitleTests
 		string output = Play.Run("frames 90\ntap NewGame_Btn\nframes 30\nprefs");
 		Assert.Contains("Scene MenuPage", output);
 		Assert.Contains("unlockdGuns = 2", output);
-		Assert.Contains("moneyInTheBank = 888888888", output);
+		Assert.Contains("moneyInTheBank = 0\n", output);
 		Assert.Contains("currentWaveNoScene1 = 1", output);
 		Assert.Contains("isLoadGame = 0", output);
 	}
