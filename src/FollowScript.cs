@@ -210,6 +210,7 @@ public class FollowScript : MonoBehaviour
 		audioSource.volume = 1;
 		audioSource.Play();
 		animation.CrossFade(walkName);
+		isPlayingWalk = isPlayingRun = false;
 		// The speed bonus is chosen by clip name, and any other name moves at base speed.
 		if (walkName == "zombi_run")
 		{
@@ -226,6 +227,9 @@ public class FollowScript : MonoBehaviour
 			agent.speed = walkSpeed_NavMesh;
 			isPlayingWalk = true;
 		}
+		// This can run after Update stopped the agent for the help, so it stands still here too.
+		if (PlayerPrefs.GetInt(GameEnums.ShownGameHelp) == 0)
+			agent.speed = 0;
 		agent.SetDestination(target.transform.position);
 
 		if (!gameObject.CompareTag("SpecialZombies"))
