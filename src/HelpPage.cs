@@ -76,8 +76,8 @@ public class HelpPage : MonoBehaviour {
 		HealthBar_Back=GameObject.Find("HealthBar_Back").guiTexture;
 		this.SetToScaleController(HealthBar_Back);
 	
-		iTween.MoveTo(Moregames_Btn.gameObject, iTween.Hash("x", _morePos.x, "y",_morePos.y, "time", 0.5, "delay",0.9,"esetype","easeOutQuint"));
-		iTween.MoveTo(Setting_Btn.gameObject, iTween.Hash("x", _settingsPos.x,"y",_settingsPos.y, "time", 0.5, "delay",1.1,"esetype","easeOutQuint"));
+		iTween.MoveTo(Moregames_Btn.gameObject, iTween.Hash("x", _morePos.x, "y",_morePos.y, "time", 0.5, "delay",0.9,"easetype","easeOutQuint"));
+		iTween.MoveTo(Setting_Btn.gameObject, iTween.Hash("x", _settingsPos.x,"y",_settingsPos.y, "time", 0.5, "delay",1.1,"easetype","easeOutQuint"));
 		// A GUITexture's size is transform scale plus pixelInset. Scaling to 0 leaves only the
 		// scaled inset.
 		iTween.FadeTo(Plus_Btn.gameObject, iTween.Hash("alpha", 0.5,"time",0.1,"delay",0.4,"easetype","easeInQuad")); 

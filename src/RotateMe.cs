@@ -55,15 +55,15 @@ public class RotateMe : MonoBehaviour {
                     if(finger.phase==TouchPhase.Began) {
                         dragging = false;
                         Debug.Log("Touched On The Screen");
-                        TouchPos1 = Input.GetTouch(0).position;
-                        TouchPos2 = Input.GetTouch(0).position;
+                        TouchPos1 = finger.position;
+                        TouchPos2 = finger.position;
 						MoveSpeed = 0;
 						Pos1 = finger.position.x;
 						Pos2 = finger.position.x;
                        }
 					if (finger.phase == TouchPhase.Moved) {
 						Pos2 = finger.position.x;
-						TouchPos2 = Input.GetTouch(0).position;
+						TouchPos2 = finger.position;
 						speed = TouchPos2 - TouchPos1;
 						speed = new Vector2 (speed.x, 0);
 						MoveSpeed = speed.magnitude * 0.1f;
@@ -71,7 +71,7 @@ public class RotateMe : MonoBehaviour {
 						rotationSpeed = -(speed.x * 0.2f);
 						
 						// Resets the baseline so the next move measures only its own delta.
-						TouchPos1 = Input.GetTouch (0).position;
+						TouchPos1 = finger.position;
 						Debug.Log ("pos is " + (Pos2 - Pos1));
 						
 						// A 15 px move times 0.2 gives 3, clamped to 2.
