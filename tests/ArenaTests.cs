@@ -115,6 +115,10 @@ public class ArenaTests
 
 		Play.Run("touch 0 800 300\nmove 0 805 300\nframes 5\n" + Lift);
 		Assert.InRange(Camera.main.transform.eulerAngles.y, 10, 90);
+		// A second finger looks while the first holds the joystick.
+		float yaw = Camera.main.transform.eulerAngles.y;
+		Play.Run("touch 0 160 640\ntouch 1 800 300\nmove 1 795 300\nframes 5\nlift 1\n" + Lift);
+		Assert.InRange(Camera.main.transform.eulerAngles.y, yaw - 40, yaw - 10);
 	}
 
 	[Fact]
@@ -134,8 +138,9 @@ public class ArenaTests
 		Assert.True(GameObject.Find("WaveFailed").audio.isPlaying);
 		Assert.False(Camera.main.audio.enabled);
 
-		// More blows on the dead player neither change the bar nor slide the panel in again.
-		output = Play.Run("frames 40\nshow");
+		// Pause, Exit, No, Resume, and more blows on the dead player: the bar stays empty and the
+		// panel stays in place.
+		output = Play.Run("click 40 35\nclick 481 398\nframes 60\nclick 782 490\nframes 2\nclick 171 398\nframes 40\nshow");
 		Assert.Equal(0, bar.pixelInset.width);
 		Assert.Contains("Texture WaveFailed_Bg (163, 118, 973, 573)", output);
 		output = Play.Run("frames 120\n" + FailedOk);
@@ -278,6 +283,8 @@ public class ArenaTests
 		{
 			output = Play.Run(taps[i] + "\n" + Lift + "frames 45\nshow");
 			if (i < next.Length) Assert.Contains("GUITexture " + next[i] + "(Clone)", output);
+			// The zombies that have risen stand at their spawn points until the help is over.
+			if (i == 3) Assert.All(Engine.objects.Where(o => o.GetComponent<FollowScript>()), z => Assert.Equal(0, z.transform.position.z % 8));
 		}
 		Assert.Equal(0, Engine.objects.Count(o => o.name.EndsWith("(Clone)") && o.guiTexture));
 		Assert.Equal(1, Game.noOfZombiesKilled);
