@@ -60,6 +60,11 @@ public class ArenaTests
 		Assert.Equal(1, Game.noOfZombiesKilled + Game.specialZombiesKilled);
 		Assert.Equal(3, Game.liveZombieCount);
 		Assert.Equal(4, Count("SpecialZombie(Clone)") + Count("Zombie(Clone)"));
+
+		// Desert wave 2 under steady fire: its second special still comes, late in the wave.
+		Start(3, 2);
+		Play.Run(Shoot + "frames 600\n" + Lift);
+		Assert.Equal(2, Game.specialZombiesKilled);
 	}
 
 	[Fact]
