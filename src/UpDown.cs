@@ -17,9 +17,10 @@ public class UpDown : MonoBehaviour {
 			angle -= 360; 
 		}
 		
+		float lastY = y;
 		y = maxUpAndDown * Mathf.Sin(angle * toDegrees);
-		// The sine term is added to the current position every frame, so the object oscillates by
-		// up to 0.02 units per frame around a drifting point.
-		transform.position = new Vector3(transform.position.x, transform.position.y + y, transform.position.z);
+		// The last frame's offset is taken back, so the object swings up to 0.02 units about its
+		// place.
+		transform.position = new Vector3(transform.position.x, transform.position.y - lastY + y, transform.position.z);
 	}
 }
