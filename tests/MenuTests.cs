@@ -179,9 +179,9 @@ public class MenuTests
 	public void ArrowBobsAndTheBackdropFillsTheScreen()
 	{
 		Play.Start("MenuPage");
-		Play.Run("frames 54");
-		Assert.InRange(GameObject.Find("Arrow").transform.position.y, 0.6f, 0.8f);
-		Play.Run("frames 54");
+		Play.Run("frames 27");
+		Assert.InRange(GameObject.Find("Arrow").transform.position.y, 0.015f, 0.025f);
+		Play.Run("frames 81");
 		Assert.InRange(GameObject.Find("Arrow").transform.position.y, -0.05f, 0.05f);
 		// Camera view 16 x 10 (orthographicSize 5, 1280x800) over a sprite of 8 x 4.
 		Vector3 scale = GameObject.Find("Backdrop").transform.localScale;
