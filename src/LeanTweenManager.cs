@@ -45,14 +45,14 @@ public class LeanTweenManager : MonoBehaviour
 	private void SetToInitialState()
 	{
 		btnRect = new LTRect[10];		
-		btnRect[0] = new LTRect((float)163,(float) -800, 0, 0);
-		btnRect[1] = new LTRect((float)163, (float)-800, 0, 0);
-		btnRect[2] = new LTRect(0, (float)-800, 0, 0);
-		btnRect[3] = new LTRect((float)-200, (float)329.4, 0, 0);
-		btnRect[4] = new LTRect((float)-200, (float)442.27, 0, 0);
-		btnRect[5] = new LTRect((float)298, (float)-800, 0, 0);
-		btnRect[6] = new LTRect((float)462.92, (float)-800, 0, 0);
-		btnRect[7] = new LTRect(0, (float)-800, 0, 0);
+		btnRect[0] = new LTRect(163, -800, 0, 0);
+		btnRect[1] = new LTRect(163, -800, 0, 0);
+		btnRect[2] = new LTRect(0, -800, 0, 0);
+		btnRect[3] = new LTRect(-200, 329.4f, 0, 0);
+		btnRect[4] = new LTRect(-200, 442.27f, 0, 0);
+		btnRect[5] = new LTRect(298, -800, 0, 0);
+		btnRect[6] = new LTRect(462.92f, -800, 0, 0);
+		btnRect[7] = new LTRect(0, -800, 0, 0);
 		
 	}
 	
@@ -65,31 +65,31 @@ public class LeanTweenManager : MonoBehaviour
 		switch(currentTween)
 		{
 			case LEANTWEEN_STATES.SHOW_WAVE_COMPLETE:
-				LeanTween.move(btnRect[0], new Vector2((float)(165 - 2), (float)(118 )), 0.8f).setEase(LeanTweenType.easeOutQuart).setDelay(0.1f).setOnComplete(PauseGame);
+				LeanTween.move(btnRect[0], new Vector2(165 - 2, 118), 0.8f).setEase(LeanTweenType.easeOutQuart).setDelay(0.1f).setOnComplete(PauseGame);
 				break;
 			case LEANTWEEN_STATES.SHOW_WAVE_FAILED:
-				LeanTween.move(btnRect[1], new Vector2((float)(165 - 2), (float)(118)), 0.8f).setEase(LeanTweenType.easeOutQuart).setDelay(0.1f).setOnComplete(PauseGame);
+				LeanTween.move(btnRect[1], new Vector2(165 - 2, 118), 0.8f).setEase(LeanTweenType.easeOutQuart).setDelay(0.1f).setOnComplete(PauseGame);
 				break;
 			case LEANTWEEN_STATES.SHOW_LEVEL_SCREEN:
-				LeanTween.move(btnRect[3], new Vector2((float)(-3+ (-2.55f)), (329.4f)), 0.8f).setEase(LeanTweenType.easeOutQuart).setDelay(0.5f);
-				LeanTween.move(btnRect[4], new Vector2((float)(-16.8f - 3.25f), (442.27f)), 0.8f).setEase(LeanTweenType.easeOutQuart).setDelay(0.8f);
+				LeanTween.move(btnRect[3], new Vector2(-3+ (-2.55f), 329.4f), 0.8f).setEase(LeanTweenType.easeOutQuart).setDelay(0.5f);
+				LeanTween.move(btnRect[4], new Vector2(-16.8f - 3.25f, 442.27f), 0.8f).setEase(LeanTweenType.easeOutQuart).setDelay(0.8f);
 				break;
 			case LEANTWEEN_STATES.SHOW_ARE_YOU_SURE_SCREEN:
 				// A fresh rect at rest, so a slide-out still running moves the old one.
-				btnRect[5] = new LTRect((float)298, (float)-800, 0, 0);
-				LeanTween.move(btnRect[5], new Vector2((float)(292 + 6), (float)(279f + 11f)), 0.8f).setEase(LeanTweenType.easeOutQuart).setOnComplete(PauseGame);
+				btnRect[5] = new LTRect(298, -800, 0, 0);
+				LeanTween.move(btnRect[5], new Vector2(292 + 6, 279f + 11f), 0.8f).setEase(LeanTweenType.easeOutQuart).setOnComplete(PauseGame);
 				break;
 			case LEANTWEEN_STATES.DISABLE_ARE_YOU_SURE_SCREEN:
-				LeanTween.move(btnRect[5], new Vector2((float)(0), (float)(-800)), 0.8f).setEase(LeanTweenType.easeOutQuart).setDelay(0.5f);
+				LeanTween.move(btnRect[5], new Vector2(0, -800), 0.8f).setEase(LeanTweenType.easeOutQuart).setDelay(0.5f);
 				break;
 			case LEANTWEEN_STATES.SHOW_TARGET_INFO_SCREEN:
 				// The target panel waits 2 s and slides in over 0.8 s. DisableTargetInfo then
 				// waits 3 s, so the slide-out starts about 5.8 s after the call.
-				LeanTween.move(btnRect[6], new Vector2((float)(462.92), (float)(331.26f)), 0.8f).setEase(LeanTweenType.easeInOutQuint)
+				LeanTween.move(btnRect[6], new Vector2(462.92f, 331.26f), 0.8f).setEase(LeanTweenType.easeInOutQuint)
 					.setDelay(2f).setOnComplete(DisableTargetInfo);
 				break;
 			case LEANTWEEN_STATES.DISABLE_TARGET_INFO_SCREEN:
-				LeanTween.move(btnRect[6], new Vector2((float)(462.92), (float)(-800)), 0.8f).setEase(LeanTweenType.easeInQuad);
+				LeanTween.move(btnRect[6], new Vector2(462.92f, -800), 0.8f).setEase(LeanTweenType.easeInQuad);
 				break;
 		}
 	}
