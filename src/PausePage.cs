@@ -26,7 +26,7 @@ public class PausePage : MonoBehaviour {
 		r_u_Sure = GameObject.Find("AreUSure").GetComponent<AreUSure>();
 		if(Application.loadedLevelName == "LevelCity")
 			ingameHelp = GameObject.Find("InGameHelp").GetComponent<NewInGameHelp>();
-	if((bool)OBMENOAdsManager.Instance)
+	if(OBMENOAdsManager.Instance)
       {
         OBMENOAdsManager.Instance.ShowAd(GameState.GAME_PLAY);		
       }

@@ -3,12 +3,6 @@ using UnityEngine;
 
 public class ShooterColliderScript : MonoBehaviour {
 	
-	public ShooterColliderScript()
-	
-	{
-	
-
-	}
 	void OnTriggerStay(Collider collider){
 		if (!collider.gameObject.CompareTag("Flesh")) {
 						
