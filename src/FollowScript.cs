@@ -175,8 +175,7 @@ public class FollowScript : MonoBehaviour
 		animation.clip = animation.GetClip("zombi_arise-01");
 		animation.Play();
 
-		Vector3 pos = new Vector3(transform.position.x, (transform.position.y), transform.position.z);
-		Instantiate(riseFromHellEffdect, pos, Quaternion.identity);
+		Instantiate(riseFromHellEffdect, transform.position, Quaternion.identity);
 
 		Invoke("StartWalking", 2);
 

@@ -84,7 +84,6 @@ public class RotateMe : MonoBehaviour {
                     else {
                         speed = avgSpeed;
                         dragging = false;
-                        float timer = Time.deltaTime * lerpSpeed;
                     }
                 }
             }

@@ -161,7 +161,7 @@ if( Time.time - timeTrack_NormalZombies > delayToSpawn_NormalZombies && maxNorma
 	{
 	    // The prefab is random but the spawn point is taken in turn, and this index is shared with
 	    // special zombies.
-	    GameObject go1 = Instantiate(zombies[Random.Range(0, zombies.Length)],spawnPoints[index].transform.position, Quaternion.Euler(new Vector3(0,180,0))) as GameObject;
+	    GameObject zombie = Instantiate(zombies[Random.Range(0, zombies.Length)],spawnPoints[index].transform.position, Quaternion.Euler(new Vector3(0,180,0))) as GameObject;
 		
 		index++;
 	    CheckIndex();
@@ -171,7 +171,7 @@ if( Time.time - timeTrack_NormalZombies > delayToSpawn_NormalZombies && maxNorma
 		// Only the first zombies added while the list holds fewer than 4 become targets.
 		if(GameStateHandler.SharedInstance._targetForToshow.Count <4)
 			{
-				GameStateHandler.SharedInstance._targetForToshow.Add(go1);
+				GameStateHandler.SharedInstance._targetForToshow.Add(zombie);
 
 			}
 	  print(GameStateHandler.SharedInstance._targetForToshow.Count);
@@ -185,7 +185,7 @@ if( Time.time - timeTrack_NormalZombies > delayToSpawn_NormalZombies && maxNorma
 	{
 	    if ((Time.time - timeTrack_SpecialZombies) > delayToSpawn_SpecialZombies)
         {
-            GameObject go1 = Instantiate(specialZombies[Random.Range(0, specialZombies.Length)], spawnPoints[index].transform.position, Quaternion.identity) as GameObject;
+            Instantiate(specialZombies[Random.Range(0, specialZombies.Length)], spawnPoints[index].transform.position, Quaternion.identity);
 			
 			index++;
 	        CheckIndex();
