@@ -10,7 +10,7 @@ public class FollowScript : MonoBehaviour
 	public static string levelType;
 	NavMeshAgent agent; 
 	private float hitPoints = 100;
-	private float healPercent = 100;
+	private float framesPerHit = 100;
 	private float walkSpeed_NavMesh;
 	private FPSPlayer fpsPlayer;
 	public string[] walkAnimations;
@@ -142,7 +142,7 @@ public class FollowScript : MonoBehaviour
 			counter++;
 			// Counts frames, not time. Every 100th frame spent attacking deals 10 damage, so at 60
 			// fps that is one hit about every 1.7 s.
-			if (counter % healPercent == 0)
+			if (counter % framesPerHit == 0)
 			{
 				counter = 0;
 				fpsPlayer.ApplyDamage(10);

@@ -16,7 +16,7 @@ public class HelpPage : MonoBehaviour {
 	
 	int moneyInTheBank;
 
-	Vector3 _titlePos,_homePos,_soundPos,_back_Pos,_obmenoLogoPos,_morePos,_settingsPos,_continuePos;
+	Vector3 _titlePos,_homePos,_soundPos,_back_Pos,_helpScreenPos,_morePos,_settingsPos,_continuePos;
 	
 	public static string previousPage;
 	
@@ -37,8 +37,8 @@ public class HelpPage : MonoBehaviour {
 		// Recorded so the next scene can tell where it came from.
 		GameEnums.prevScreen=Application.loadedLevelName;
 		Help_Screen = GameObject.Find("Help_Screen").guiTexture;
-		_obmenoLogoPos = Help_Screen.transform.position;
-		Help_Screen.transform.position = new Vector3(_obmenoLogoPos.x, _obmenoLogoPos.y, _obmenoLogoPos.z);
+		_helpScreenPos = Help_Screen.transform.position;
+		Help_Screen.transform.position = new Vector3(_helpScreenPos.x, _helpScreenPos.y, _helpScreenPos.z);
 		guiControl.buttoncalculations(Help_Screen.gameObject.guiTexture.pixelInset.width, Help_Screen.gameObject.guiTexture.pixelInset.height, 1280, 480);
 		Help_Screen.pixelInset = new Rect(0, 0, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 		

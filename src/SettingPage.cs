@@ -76,7 +76,7 @@ public class SettingPage : MonoBehaviour {
 
         Help_Btn = GameObject.Find("Help_Btn").guiTexture;
         SetToScaleController(Help_Btn);
-        _settingsPos = Help_Btn.transform.position;
+        _helpPos = Help_Btn.transform.position;
         Help_Btn.transform.position = new Vector3(Help_Btn.transform.position.x - 1f, Help_Btn.transform.position.y, Help_Btn.transform.position.z);
 
         Plus_Btn = GameObject.Find("Plus_Btn").guiTexture;
@@ -130,8 +130,8 @@ public class SettingPage : MonoBehaviour {
 
         iTween.MoveTo(Help_Btn.gameObject,
                                             iTween.Hash(
-                                                "x", _settingsPos.x,
-                                                "y", _settingsPos.y,
+                                                "x", _helpPos.x,
+                                                "y", _helpPos.y,
                                                 "time", 0.5,
                                                 "delay", 1.1,
                                                 "easetype", "easeOutQuint")
@@ -366,7 +366,7 @@ public class SettingPage : MonoBehaviour {
     Vector3 _resetPos;
     Vector3 _obmenoLogoPos;
     Vector3 _morePos;
-    Vector3 _settingsPos;
+    Vector3 _helpPos;
     Vector3 _back_Pos;
     Vector3 _plusBase_Pos;
     Vector3 _plus_Pos;
