@@ -8,7 +8,7 @@ public  class Controller : MonoBehaviour {
 	public  GUITexture reloadStrip;
 	public  GUITexture blackBgRight;
 	public  GUITexture joyStick;	
-	public static int tempValue=0;
+	public static int zoomState=0;
 	private bool weaponControllPressesedOnce;
 	private float  totalGunsUnlocked;
 	private int j;
@@ -145,14 +145,14 @@ public  class Controller : MonoBehaviour {
 		 if(Contains_POS2(1113.89f,676.50f,104f,104f))
 		 {
 		 	if(isInHelp == 0 && GameEnums.helpIndex != 2) return;
-		 	// Each new tap flips zoom, with tempValue tracking the state.
-		 	if(tempValue==0)
+		 	// Each new tap flips zoom, with zoomState tracking the state.
+		 	if(zoomState==0)
 		 	{
-			  tempValue=1;
+			  zoomState=1;
 			  FPSPlayer.FPSPlayerComponent.zoomed=true;
 		 	}else{
 		 		FPSPlayer.FPSPlayerComponent.zoomed=false;
-		 		tempValue=0;
+		 		zoomState=0;
 		 	}
 		 }else if(Contains_POS2(1113.89f,483.44f,104f,104f))
 		 {

@@ -99,7 +99,7 @@ public class LevelSelectPage : MonoBehaviour {
 	int scene1Target;
 	int scene2Target;
 	int scene3Target;
-	float barTemp;
+	float barWidth;
 	public GUIStyle textStyle;
 	public GUIStyle textStyle1;
 	public GUIStyle textStyle2;
@@ -196,7 +196,7 @@ public class LevelSelectPage : MonoBehaviour {
 			Dot_Yello_Rect = new Rect(411.3f,738.99f,22,22);
 			// Fills the 508-wide bar by finished waves, e.g. wave 3 of 5 gives 508 * 2/4 = 254.
 			// Expects the arena to have more than one wave.
-			barTemp = 508f * ((float)(currentWave - 1)/(float)(totalWavesInScene1 - 1));
+			barWidth = 508f * ((float)(currentWave - 1)/(float)(totalWavesInScene1 - 1));
 			// Reward is 100 per target zombie plus 200 per special zombie in the wave, e.g. 50 and
 			// 2 give 5000 + 400 = 5400.
 			missioinReward = GameStateHandler.SharedInstance.GetScene1Waves()[currentWave - 1] * 100;
@@ -216,7 +216,7 @@ public class LevelSelectPage : MonoBehaviour {
 			}
 			Side_Panel_Level_Bg = Side_Panel_Level_Bg_2;
 			Dot_Yello_Rect = new Rect(470.72998f,738.99f,22,22);
-			barTemp = 508f * ((float)(currentWave - 1)/(float)(totalWavesInScene2 - 1));
+			barWidth = 508f * ((float)(currentWave - 1)/(float)(totalWavesInScene2 - 1));
 			missioinReward = GameStateHandler.SharedInstance.GetScene2Waves()[currentWave - 1] * 100;
 			missioinReward += GameStateHandler.SharedInstance.GetScene2SpecialZombieWaves()[currentWave - 1] * 200;
 		}
@@ -234,7 +234,7 @@ public class LevelSelectPage : MonoBehaviour {
 			}
 			Side_Panel_Level_Bg = Side_Panel_Level_Bg_3;
 			Dot_Yello_Rect = new Rect(530.16f,738.99f,22,22);
-			barTemp = 508f * ((float)(currentWave - 1)/(float)(totalWavesInScene3 - 1));
+			barWidth = 508f * ((float)(currentWave - 1)/(float)(totalWavesInScene3 - 1));
 			missioinReward = GameStateHandler.SharedInstance.GetScene3Waves()[currentWave - 1] * 100;
 			missioinReward += GameStateHandler.SharedInstance.GetScene3SpecialZombieWaves()[currentWave - 1] * 200;
 		}
@@ -368,9 +368,9 @@ public class LevelSelectPage : MonoBehaviour {
 		{
 			GUI.DrawTexture(new Rect(217.2f,564.4f,508,14),Bar_Back, ScaleMode.ScaleToFit,true);
 			
-			// The group clips the full-width bar texture to barTemp, so the bar is cropped rather
+			// The group clips the full-width bar texture to barWidth, so the bar is cropped rather
 			// than stretched.
-			GUI.BeginGroup (new Rect(217.2f,564.4f,barTemp,14));
+			GUI.BeginGroup (new Rect(217.2f,564.4f,barWidth,14));
 			GUI.DrawTexture(new Rect(0,0,508,14),Bar_Top, ScaleMode.ScaleToFit,true);
 			GUI.EndGroup();
 			

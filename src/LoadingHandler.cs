@@ -41,7 +41,7 @@ public class LoadingHandler : MonoBehaviour {
 		}
 	}
 	
-	private static Vector3 Vec3;
+	private static Vector3 scale;
 	
 	void OnGUI(){
 		if(LoadingBar[0] == null) return;
@@ -61,9 +61,9 @@ public class LoadingHandler : MonoBehaviour {
     {
         // GUI layout is authored for 1280x800. On a 640x400 screen everything is drawn at half
         // size.
-        Vec3 = new Vector3((float)Screen.width / 1280, (float)Screen.height / 800, 1);
+        scale = new Vector3((float)Screen.width / 1280, (float)Screen.height / 800, 1);
 
-        GUI.matrix = Matrix4x4.Scale(Vec3);
+        GUI.matrix = Matrix4x4.Scale(scale);
     }
 
 }

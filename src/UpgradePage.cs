@@ -222,18 +222,18 @@ public class UpgradePage : MonoBehaviour {
 		}
 		
 		if (activeIndex+1 > totalGunsActive) {
-			Color temp1 = new Color(Next_Btn.guiTexture.color.r, Next_Btn.guiTexture.color.g, Next_Btn.guiTexture.color.b, 0.1f);
-			Next_Btn.guiTexture.color = Color.Lerp(Next_Btn.guiTexture.color, temp1, 1.0f);
+			Color nextColor = new Color(Next_Btn.guiTexture.color.r, Next_Btn.guiTexture.color.g, Next_Btn.guiTexture.color.b, 0.1f);
+			Next_Btn.guiTexture.color = Color.Lerp(Next_Btn.guiTexture.color, nextColor, 1.0f);
 
-			Color temp2 = new Color(Buy_Btn.guiTexture.color.r, Buy_Btn.guiTexture.color.g, Buy_Btn.guiTexture.color.b, 0.5f);
-			Buy_Btn.guiTexture.color = Color.Lerp(Buy_Btn.guiTexture.color, temp2, 1.0f);
+			Color buyColor = new Color(Buy_Btn.guiTexture.color.r, Buy_Btn.guiTexture.color.g, Buy_Btn.guiTexture.color.b, 0.5f);
+			Buy_Btn.guiTexture.color = Color.Lerp(Buy_Btn.guiTexture.color, buyColor, 1.0f);
 		}else {
 			
-			Color temp1 = new Color(Next_Btn.guiTexture.color.r, Next_Btn.guiTexture.color.g, Next_Btn.guiTexture.color.b, 0.5f);
-			Next_Btn.guiTexture.color = Color.Lerp(Next_Btn.guiTexture.color, temp1, 1.0f);
+			Color nextColor = new Color(Next_Btn.guiTexture.color.r, Next_Btn.guiTexture.color.g, Next_Btn.guiTexture.color.b, 0.5f);
+			Next_Btn.guiTexture.color = Color.Lerp(Next_Btn.guiTexture.color, nextColor, 1.0f);
 			
-			Color temp2 = new Color(Buy_Btn.guiTexture.color.r, Buy_Btn.guiTexture.color.g, Buy_Btn.guiTexture.color.b, 0.1f);
-			Buy_Btn.guiTexture.color = Color.Lerp(Buy_Btn.guiTexture.color, temp2, 1.0f);
+			Color buyColor = new Color(Buy_Btn.guiTexture.color.r, Buy_Btn.guiTexture.color.g, Buy_Btn.guiTexture.color.b, 0.1f);
+			Buy_Btn.guiTexture.color = Color.Lerp(Buy_Btn.guiTexture.color, buyColor, 1.0f);
 			
 		}
 	}
@@ -291,12 +291,12 @@ public class UpgradePage : MonoBehaviour {
 		if(Next_Btn.GetScreenRect().Contains(position)){
 			if(Next_Btn.guiTexture.color.a == 0.5f){
 				PlayerPrefs.SetInt(GameEnums.currentGunActive,(SwipeManager.SharedInstance.selectedIndex+1));
-				int temp =   PlayerPrefs.GetInt(GameEnums.SelectedSceneNoFromSelectLevelPage);
-				if(temp == 1){
+				int selectedScene =   PlayerPrefs.GetInt(GameEnums.SelectedSceneNoFromSelectLevelPage);
+				if(selectedScene == 1){
 					SetToActiveButton(Next_Btn.gameObject, "LevelCity");
-				}else if(temp == 2){
+				}else if(selectedScene == 2){
 					SetToActiveButton(Next_Btn.gameObject, "LevelStadium");
-				}else if(temp == 3){
+				}else if(selectedScene == 3){
 					SetToActiveButton(Next_Btn.gameObject, "LevelDesert");
 				}
 				
