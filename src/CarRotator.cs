@@ -9,8 +9,8 @@ public class CarRotator : MonoBehaviour
     float oldInputPosition;
     float newInputPosition;
     float diffPosition;
-    float speedRotation = 2;
-    float sensitivity = 0.9f;
+    float pixelsPerDegree = 2;
+    float spinDecay = 0.9f;
 
     // Use this for initialization
     void Start()
@@ -73,12 +73,12 @@ public class CarRotator : MonoBehaviour
         {
             // A frame's drag in pixels is halved into degrees. For example, a 40 px drag gives 20,
             // and the object turns -20° that frame.
-            diffPosition = (newInputPosition - oldInputPosition) / speedRotation;
+            diffPosition = (newInputPosition - oldInputPosition) / pixelsPerDegree;
         }
         else
         {
             // With no movement this frame, the last speed shrinks by 10% per frame: 20, 18, 16.2…
-            diffPosition = diffPosition * sensitivity;
+            diffPosition = diffPosition * spinDecay;
         }
 
         // Negated so that dragging right turns the object the other way. The +0.05° per frame

@@ -6,7 +6,7 @@ public class UpDown : MonoBehaviour {
 	private float y;
 	private float maxUpAndDown = 0.02f;
 	private float speed = 200;
-	private float toDegrees = Mathf.PI / 180;
+	private float toRadians = Mathf.PI / 180;
 	
 	// Update is called once per frame
 	void Update () {
@@ -18,7 +18,7 @@ public class UpDown : MonoBehaviour {
 		}
 		
 		float lastY = y;
-		y = maxUpAndDown * Mathf.Sin(angle * toDegrees);
+		y = maxUpAndDown * Mathf.Sin(angle * toRadians);
 		// The last frame's offset is taken back, so the object swings up to 0.02 units about its
 		// place.
 		transform.position = new Vector3(transform.position.x, transform.position.y - lastY + y, transform.position.z);
