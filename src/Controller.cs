@@ -14,7 +14,7 @@ public  class Controller : MonoBehaviour {
 	private int j;
 
 	
-	private static Vector2 vect2;
+	private static Vector2 touchPoint;
    	private static Rect rect;
 	private static bool xbc = false;
 	public Texture bgTemp;
@@ -217,9 +217,9 @@ public  class Controller : MonoBehaviour {
 		     
 		        setRect(xPos,yPos,width,height);
 		        for (int i = 0; i < Input.touchCount; ++i) {
-				  vect2.x=Input.touches[i].position.x;
-		            vect2.y=(Screen.height - (Input.touches[i].position.y));
-		            if(Controller.ScaleRect(rect).Contains(vect2)){
+				  touchPoint.x=Input.touches[i].position.x;
+		            touchPoint.y=(Screen.height - (Input.touches[i].position.y));
+		            if(Controller.ScaleRect(rect).Contains(touchPoint)){
 		               	
 		                return true;
 		               
@@ -245,11 +245,11 @@ public  class Controller : MonoBehaviour {
 		        for (int i = 0; i < Input.touchCount; ++i) {
 
 		        	if(TouchPhase.Began==Input.touches[i].phase){
-				        vect2.x=Input.touches[i].position.x;
+				        touchPoint.x=Input.touches[i].position.x;
 				        
-				        vect2.y=(Screen.height - (Input.touches[i].position.y));
+				        touchPoint.y=(Screen.height - (Input.touches[i].position.y));
 
-				        if(Controller.ScaleRect(rect).Contains(vect2)){
+				        if(Controller.ScaleRect(rect).Contains(touchPoint)){
 		                
 		                	w=1;
 		                	return true;
@@ -267,12 +267,12 @@ public  class Controller : MonoBehaviour {
 		/// Maps the 1280x800 layout to the screen. On a 1920x1200 screen, x 934.65 becomes 1401.98.
 		/// It returns one shared static Rect, which the next call overwrites.
 		/// </summary>
-		public static Rect ScaleRect(Rect tempRect)
+		public static Rect ScaleRect(Rect layoutRect)
 		{
-		     scalerect.x = (tempRect.x)*Screen.width/1280f;
-		        scalerect.y = (tempRect.y)*Screen.height/800f;
-		         scalerect.width = (tempRect.width)*Screen.width/1280f;
-		        scalerect.height = (tempRect.height)*Screen.height/800f;
+		     scalerect.x = (layoutRect.x)*Screen.width/1280f;
+		        scalerect.y = (layoutRect.y)*Screen.height/800f;
+		         scalerect.width = (layoutRect.width)*Screen.width/1280f;
+		        scalerect.height = (layoutRect.height)*Screen.height/800f;
 		         return scalerect;
 		
 		

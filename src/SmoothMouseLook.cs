@@ -42,13 +42,13 @@ public class SmoothMouseLook : MonoBehaviour
 	private Vector3 xpos = Vector3.zero;
     private float mouseXValue ;
     private float mouseYValue ;
-    private float tempMouseXValue ;
-    private float tempMouseYValue ;
+    private float rawMouseXValue ;
+    private float rawMouseYValue ;
 
 
 
 	private static Rect scalerect = new Rect(0,0,200,200);
-    private static Vector2 vect2;
+    private static Vector2 touchPoint;
     private static Rect rect;
 
 
@@ -127,7 +127,7 @@ public class SmoothMouseLook : MonoBehaviour
                 if(rotateFingerId == Input.GetTouch(i).fingerId)
                 {         
 
-                    tempMouseXValue =  Input.GetTouch(i).position.x - xpos.x ;
+                    rawMouseXValue =  Input.GetTouch(i).position.x - xpos.x ;
                 }
                 
             }
@@ -136,7 +136,7 @@ public class SmoothMouseLook : MonoBehaviour
 
 					if(rotateFingerId == Input.GetTouch(i).fingerId)
 					{
-						tempMouseXValue = 0;
+						rawMouseXValue = 0;
 						xpos = Vector3.zero;				
 						rotateFingerId = -1;
                         
@@ -146,10 +146,10 @@ public class SmoothMouseLook : MonoBehaviour
 
         // The x offset is measured from where the finger began, so holding still off-centre keeps
         // turning. A 100 px offset gives 2, times sensitivity 4, which is 8 degrees per frame.
-        mouseXValue = tempMouseXValue/50 ;
-        // tempMouseYValue is only set in TakeInputForYRotation, which runs after this, so tilt
+        mouseXValue = rawMouseXValue/50 ;
+        // rawMouseYValue is only set in TakeInputForYRotation, which runs after this, so tilt
         // input takes effect one frame later.
-        mouseYValue = tempMouseYValue/50 ;
+        mouseYValue = rawMouseYValue/50 ;
    
 	   
 		
@@ -229,10 +229,10 @@ public class SmoothMouseLook : MonoBehaviour
 
                 if (rotateYFingerId == Input.GetTouch(i).fingerId)
                 {
-                    // Both this and the turn finger write tempMouseXValue. The later write in a
+                    // Both this and the turn finger write rawMouseXValue. The later write in a
                     // frame wins.
-                    tempMouseXValue =  Mathf.Lerp(tempMouseXValue, Input.GetTouch(i).deltaPosition.x*40, smoothSpeed * Time.smoothDeltaTime * 80 / Time.timeScale);
-                        tempMouseYValue =  Mathf.Lerp(tempMouseYValue, Input.GetTouch(i).deltaPosition.y*40, smoothSpeed * Time.smoothDeltaTime * 80 / Time.timeScale);
+                    rawMouseXValue =  Mathf.Lerp(rawMouseXValue, Input.GetTouch(i).deltaPosition.x*40, smoothSpeed * Time.smoothDeltaTime * 80 / Time.timeScale);
+                        rawMouseYValue =  Mathf.Lerp(rawMouseYValue, Input.GetTouch(i).deltaPosition.y*40, smoothSpeed * Time.smoothDeltaTime * 80 / Time.timeScale);
                 }
 
             }
@@ -240,8 +240,8 @@ public class SmoothMouseLook : MonoBehaviour
             {
                     if (rotateYFingerId == Input.GetTouch(i).fingerId)
                     {
-                        tempMouseXValue = 0;
-                        tempMouseYValue = 0;
+                        rawMouseXValue = 0;
+                        rawMouseYValue = 0;
                         rotateYFingerId = -1;
                     
                 }
@@ -258,10 +258,10 @@ public class SmoothMouseLook : MonoBehaviour
         setRect(xPos, yPos, width, height);
         for (int i = 0; i < Input.touchCount; ++i)
         {
-            vect2.x = Input.touches[i].position.x;
+            touchPoint.x = Input.touches[i].position.x;
             // Touch y counts up from the bottom, but the rects count down from the top.
-            vect2.y = Screen.height - Input.touches[i].position.y;           
-            if (ScaleRect(rect).Contains(vect2))
+            touchPoint.y = Screen.height - Input.touches[i].position.y;           
+            if (ScaleRect(rect).Contains(touchPoint))
             {
                 return true;
             }
@@ -273,12 +273,12 @@ public class SmoothMouseLook : MonoBehaviour
 	/// Maps a 1280x800 design rect to the screen. x 640 on a 1920-wide screen becomes 960. The
 	/// returned rect is shared and overwritten on the next call.
 	/// </summary>
-	public static Rect ScaleRect (Rect tempRect)
+	public static Rect ScaleRect (Rect layoutRect)
 	{
-		scalerect.x = tempRect.x * Screen.width/1280;
-		scalerect.y = tempRect.y * Screen.height/800;
-		scalerect.width = tempRect.width * Screen.width/1280;
-		scalerect.height = tempRect.height * Screen.height/800;
+		scalerect.x = layoutRect.x * Screen.width/1280;
+		scalerect.y = layoutRect.y * Screen.height/800;
+		scalerect.width = layoutRect.width * Screen.width/1280;
+		scalerect.height = layoutRect.height * Screen.height/800;
 		return scalerect;
 	}
 

@@ -70,12 +70,12 @@ public class SwipeGUI : MonoBehaviour {
 		GUI.BeginGroup( ScaleController.scaledRect(mytransform.position.x, 0, 1280,  800)); // width tobe same as x3 in beginGroup.
 		
 		GUI.enabled = (IslevelUnLock()) ? false : true;			
-		Rect someRect = new Rect(0, 0, WidthOfGUITexture, HeightOfGUITexture );	
+		Rect cardRect = new Rect(0, 0, WidthOfGUITexture, HeightOfGUITexture );	
 					
-		GUI.DrawTexture(ScaleController.scaledRect(someRect), SwipeManager.SharedInstance.levels[ index ]);
+		GUI.DrawTexture(ScaleController.scaledRect(cardRect), SwipeManager.SharedInstance.levels[ index ]);
 		
 		
-		if( GUI.Button( ScaleController.scaledRect(someRect),string.Empty,GUIStyle.none ) && isDirectTouch)
+		if( GUI.Button( ScaleController.scaledRect(cardRect),string.Empty,GUIStyle.none ) && isDirectTouch)
 		{
 				
 				SwipeManager.SharedInstance.selectedIndex = index ;
