@@ -33,7 +33,7 @@ public class LevelController : MonoBehaviour {
 	} 
 
 	void Start () {
-		transform.GetComponent<AudioSource>().audio.Play();
+		transform.GetComponent<AudioSource>().Play();
 		// Missing PlayerPrefs keys read as 0, so a fresh install starts with no unlocked or
 		// purchased environments.
 		totalUnlocked=PlayerPrefs.GetInt(GameEnums.TotalUnlockedEnvironments);
